@@ -1,0 +1,72 @@
+/*
+ * Drags a pressed object. MouseDown stores the hit target and the pointer's starting world point.
+ * While the button is held, the offset from that start is sent as ClampPos each frame. MouseUp
+ * sends ReturnPos and clears the target.
+ */
+using UnityEngine;
+
+public class MouseScroll : MonoBehaviour {
+	Vector2 first;
+	Vector2 second;
+	Vector3 firsPos;
+	
+	RaycastHit2D hit;
+	
+	Vector3 deltaHitPos;
+	
+	Transform target;
+	
+
+	 void Update () {
+		if(Input.GetMouseButton(0)){
+	
+		second =(Vector2)Camera.main.ScreenToWorldPoint(Input.mousePosition);
+		// The delta is first minus second, so dragging right by 2 units gives -2 on x.
+		deltaHitPos=(Vector3)(first-second);
+
+		Vector3 secondPos=(Vector3) first;
+		
+		secondPos=firsPos;
+		secondPos.x-=deltaHitPos.x;
+		secondPos.y-=deltaHitPos.y;
+		
+			
+			if( target){
+		target.SendMessage("ClampPos" ,   deltaHitPos);
+		}	
+		}
+		
+		
+	}
+	
+	void MouseUp(){
+		
+		if( target){
+			target.gameObject.layer=0;
+		
+			target.SendMessage("ReturnPos" );
+		
+		target=null;
+		}
+		
+		
+	}
+	
+	void MouseDown(RaycastHit2D hit){
+		
+				target=hit.transform;
+				// Layer 2 is Unity's Ignore Raycast layer, so a dragged scroll stops catching
+				// raycasts; MouseUp restores layer 0.
+				if(target.tag=="scroll")
+				target.gameObject.layer=2;
+				
+				if(target.tag=="storyText"){
+				target.SendMessage("UpdateLimit");
+				}
+				Vector3 first3=(Vector3)hit.point;
+				target.SendMessage("GetFirstPos",first3);
+				
+				firsPos=target.position;
+				first=(Vector2)Camera.main.ScreenToWorldPoint(Input.mousePosition);
+	}
+}
