@@ -1,0 +1,7 @@
+// Stand-in of the ex2D plugin's sprite: only the tint that Story sets.
+using UnityEngine;
+
+public class exSprite : MonoBehaviour {
+
+	public Color color = Color.white;
+}
