@@ -4,6 +4,9 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
+
+[assembly: InternalsVisibleTo("Host")]
 
 namespace UnityEngine {
 
@@ -27,10 +30,6 @@ namespace UnityEngine {
 		internal static bool loading;
 
 		static Dictionary<Tuple<Type, string>, MethodInfo[]> methods = new Dictionary<Tuple<Type, string>, MethodInfo[]>();
-
-		public static IEnumerable<GameObject> Objects { get { return all.ToList(); } }
-
-		public static IEnumerable<Component> ComponentsOf(GameObject g) { return g.components.ToList(); }
 
 		// The objects outside the scene that Instantiate copies: nothing finds, updates or hits them.
 		public static GameObject Prefab(GameObject g) {
