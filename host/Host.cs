@@ -30,7 +30,7 @@ public class Host {
 		var w = line.Split('#')[0].Split(' ', StringSplitOptions.RemoveEmptyEntries);
 		if (w.Length == 0)
 			return;
-		string arg = w.Length > 1 ? w[1] : null;
+		string arg = w.Length > 1 ? string.Join(" ", w.Skip(1)) : null;
 		switch (w[0]) {
 		case "load":
 			Application.LoadLevel(arg);
@@ -38,9 +38,9 @@ public class Host {
 			break;
 		case "tap":
 		case "drag":
-			int n = w.Length - 1;
-			bool named = !float.TryParse(arg, NumberStyles.Float, CultureInfo.InvariantCulture, out _);
-			Vector3? at = named ? Locate(arg) : new Vector3(Num(w[1]), Num(w[2]), 0);
+			int n = w.Length - (w[0] == "drag" ? 3 : 1);
+			string target = string.Join(" ", w.Skip(1).Take(n));
+			Vector3? at = n == 2 && IsNum(w[1]) && IsNum(w[2]) ? new Vector3(Num(w[1]), Num(w[2]), 0) : Locate(target);
 			if (at == null)
 				return;
 			pointer = at.Value;
@@ -48,7 +48,7 @@ public class Host {
 			if (w[0] == "tap")
 				Step(false, true, false, null);
 			else {
-				var move = new Vector3(Num(w[n - 1]), Num(w[n]), 0) / 10;
+				var move = new Vector3(Num(w[n + 1]), Num(w[n + 2]), 0) / 10;
 				for (int i = 0; i < 10; i++) {
 					pointer += move;
 					Step(false, true, false, null);
@@ -94,6 +94,8 @@ public class Host {
 		Engine.SetInput(pointer, false, false, false, null);
 	}
 
+	static bool IsNum(string s) { return float.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out _); }
+
 	static float Num(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
 
 	// The screen point at the centre of the active object NAME (a name or the end of its path).
@@ -118,7 +120,7 @@ public class Host {
 
 	static string Describe(GameObject g) {
 		var t = g.transform;
-		string s = string.Format("{0} active={1} tag={2} pos={3} scale={4}", Path(g), g.activeSelf, g.tag, t.position, t.localScale);
+		string s = string.Format("{0} active={1} tag={2} pos={3} scale={4} rot={5}", Path(g), g.activeSelf, g.tag, t.position, t.localScale, t.eulerAngles);
 		var r = g.GetComponent<Renderer>();
 		var sr = r as SpriteRenderer;
 		if (r != null)

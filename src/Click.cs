@@ -323,7 +323,7 @@ public class Click : MonoBehaviour {
 		if (hit.transform.name == "levelMenu")
 			LevelMenu ();
 
-		else if (hit.transform.name == "biography")
+		else if (hit.transform.name == "biography" || hit.transform.name == "changeSound")
 			hit.transform.SendMessage ("OnTrig");
 
 		else if (hit.transform.name == "web")
@@ -504,6 +504,9 @@ public class Click : MonoBehaviour {
 
 		else if (hit.transform.tag == "selectSound1")
 			hit.transform.SendMessageUpwards ("Print1", int.Parse (hit.transform.name));
+
+		else if (hit.transform.tag == "rate")
+			hit.transform.SendMessageUpwards ("OnTrig", hit.transform.name);
 
         else if (hit.transform.name == "deleteAll") {
 
