@@ -109,6 +109,8 @@ public class Host {
 		return new Vector3(p.x, p.y, 0);
 	}
 
+	public static GameObject Find(string name) { return Find(name, false); }
+
 	static GameObject Find(string name, bool tappable) {
 		var found = Engine.all.ToList().Where(o => Path(o) == name || Path(o).EndsWith("/" + name)).OrderBy(o => o.activeInHierarchy ? 0 : 1);
 		if (tappable)
