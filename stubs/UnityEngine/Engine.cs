@@ -158,16 +158,20 @@ namespace UnityEngine {
 		// Wakes the scripts of every object under g that is now active: Awake once, then OnEnable.
 		internal static void Enabled(GameObject g) {
 			foreach (var o in Subtree(g))
-				foreach (var b in o.components.OfType<MonoBehaviour>().ToList()) {
-					if (!o.activeInHierarchy)
-						break;
-					if (!b.awoken)
-						Awaken(b);
-					else if (b.enabled && !b.onEnabled) {
-						b.onEnabled = true;
-						Run(b, "OnEnable", null);
-					}
+				Wake(o);
+		}
+
+		static void Wake(GameObject o) {
+			foreach (var b in o.components.OfType<MonoBehaviour>().ToList()) {
+				if (!o.activeInHierarchy || o.destroyed)
+					break;
+				if (!b.awoken)
+					Awaken(b);
+				else if (b.enabled && !b.onEnabled) {
+					b.onEnabled = true;
+					Run(b, "OnEnable", null);
 				}
+			}
 		}
 
 		internal static void ChangeActive(GameObject g, Action change) {
@@ -183,17 +187,8 @@ namespace UnityEngine {
 						Run(b, "OnDisable", null);
 					}
 			foreach (var o in under)
-				if (!before.Contains(o) && o.activeInHierarchy && !o.destroyed)
-					foreach (var b in o.components.OfType<MonoBehaviour>().ToList()) {
-						if (!o.activeInHierarchy)
-							break;
-						if (!b.awoken)
-							Awaken(b);
-						else if (b.enabled && !b.onEnabled) {
-							b.onEnabled = true;
-							Run(b, "OnEnable", null);
-						}
-					}
+				if (!before.Contains(o))
+					Wake(o);
 		}
 
 		internal static GameObject Copy(GameObject g, Transform parent) {
