@@ -221,7 +221,7 @@ public class JobTests {
 
 	[Fact]
 	public void SettingsSetVolumesVoiceLanguageAndDeleteAll() {
-		var g = new Game().Do("tap setting", "wait 1", "drag MusicVolume 100 0", "wait 1");
+		using var g = new Game().Do("tap setting", "wait 1", "drag MusicVolume 100 0", "wait 1");
 		Assert.Equal(0.5f, PlayerPrefs.GetFloat("MusicVolume", 0.5f));
 		Assert.Equal(0.5f + 100 * 16.6667f / 800 / 5, PlayerPrefs.GetFloat("MusicVolume1"), 2);
 		g.Do("tap selectSound", "tap Voices/Index/3", "tap Fade/no", "tap confirmSetting");

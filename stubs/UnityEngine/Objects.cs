@@ -85,7 +85,6 @@ namespace UnityEngine {
 			Engine.Send(new[] { this }, method, value, options);
 		}
 
-		public void SendMessage(string method, SendMessageOptions options) { SendMessage(method, null, options); }
 
 		public void SendMessageUpwards(string method, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) {
 			var chain = new List<GameObject>();
@@ -94,7 +93,6 @@ namespace UnityEngine {
 			Engine.Send(chain, method, value, options);
 		}
 
-		public void SendMessageUpwards(string method, SendMessageOptions options) { SendMessageUpwards(method, null, options); }
 
 		public void BroadcastMessage(string method, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) {
 			Engine.Send(Engine.Subtree(this), method, value, options);
@@ -121,11 +119,9 @@ namespace UnityEngine {
 		public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
 
 		public void SendMessage(string method, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { gameObject.SendMessage(method, value, options); }
-		public void SendMessage(string method, SendMessageOptions options) { gameObject.SendMessage(method, null, options); }
 		public void SendMessageUpwards(string method, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { gameObject.SendMessageUpwards(method, value, options); }
 		public void SendMessageUpwards(string method, SendMessageOptions options) { gameObject.SendMessageUpwards(method, null, options); }
 		public void BroadcastMessage(string method, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { gameObject.BroadcastMessage(method, value, options); }
-		public void BroadcastMessage(string method, SendMessageOptions options) { gameObject.BroadcastMessage(method, null, options); }
 
 		internal virtual Component CopyTo(GameObject g) {
 			var c = (Component)MemberwiseClone();
