@@ -112,7 +112,7 @@ public class Host {
 	public static GameObject Find(string name) { return Find(name, false); }
 
 	static GameObject Find(string name, bool tappable) {
-		var found = Engine.all.ToList().Where(o => Path(o) == name || Path(o).EndsWith("/" + name)).OrderBy(o => o.activeInHierarchy ? 0 : 1);
+		var found = Engine.all.Where(o => Path(o) == name || Path(o).EndsWith("/" + name)).OrderBy(o => o.activeInHierarchy ? 0 : 1);
 		if (tappable)
 			found = found.Where(o => o.activeInHierarchy).OrderBy(o => o.GetComponent<BoxCollider2D>() != null && o.GetComponent<BoxCollider2D>().enabled ? 0 : 1);
 		return found.FirstOrDefault();

@@ -182,11 +182,6 @@ namespace UnityEngine {
 			Array.Copy(data, offsetSamples * channels, target, 0, Math.Min(target.Length, data.Length - offsetSamples * channels));
 			return true;
 		}
-
-		public bool SetData(float[] source, int offsetSamples) {
-			Array.Copy(source, 0, data, offsetSamples * channels, Math.Min(source.Length, data.Length - offsetSamples * channels));
-			return true;
-		}
 	}
 
 	public class AudioSource : Behaviour {

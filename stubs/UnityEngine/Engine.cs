@@ -146,15 +146,6 @@ namespace UnityEngine {
 			return list;
 		}
 
-		internal static void Awaken(MonoBehaviour b) {
-			b.awoken = true;
-			Run(b, "Awake", null);
-			if (b.enabled && !b.onEnabled && b.gameObject.activeInHierarchy) {
-				b.onEnabled = true;
-				Run(b, "OnEnable", null);
-			}
-		}
-
 		// Wakes the scripts of every object under g that is now active: Awake once, then OnEnable.
 		internal static void Enabled(GameObject g) {
 			foreach (var o in Subtree(g))
@@ -162,15 +153,19 @@ namespace UnityEngine {
 		}
 
 		static void Wake(GameObject o) {
-			foreach (var b in o.components.OfType<MonoBehaviour>().ToList()) {
-				if (!o.activeInHierarchy || o.destroyed)
-					break;
-				if (!b.awoken)
-					Awaken(b);
-				else if (b.enabled && !b.onEnabled) {
-					b.onEnabled = true;
-					Run(b, "OnEnable", null);
-				}
+			foreach (var b in o.components.OfType<MonoBehaviour>().ToList())
+				if (o.activeInHierarchy && !o.destroyed)
+					Wake(b);
+		}
+
+		internal static void Wake(MonoBehaviour b) {
+			if (!b.awoken) {
+				b.awoken = true;
+				Run(b, "Awake", null);
+			}
+			if (b.enabled && !b.onEnabled && b.gameObject.activeInHierarchy) {
+				b.onEnabled = true;
+				Run(b, "OnEnable", null);
 			}
 		}
 

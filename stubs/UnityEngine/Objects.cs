@@ -23,9 +23,7 @@ namespace UnityEngine {
 
 		public static Object Instantiate(Object original) {
 			var g = original as GameObject ?? ((Component)original).gameObject;
-			var copy = Engine.Copy(g, null);
-			Engine.Enabled(copy);
-			return copy;
+			return Instantiate(g, g.transform.position, Quaternion.identity);
 		}
 
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) {
@@ -69,7 +67,7 @@ namespace UnityEngine {
 			var c = new T { gameObject = this };
 			components.Add(c);
 			if (!Engine.loading && activeInHierarchy && (Component)c is MonoBehaviour)
-				Engine.Awaken((MonoBehaviour)(Component)c);
+				Engine.Wake((MonoBehaviour)(Component)c);
 			return c;
 		}
 
@@ -85,14 +83,12 @@ namespace UnityEngine {
 			Engine.Send(new[] { this }, method, value, options);
 		}
 
-
 		public void SendMessageUpwards(string method, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) {
 			var chain = new List<GameObject>();
 			for (var t = transform; t != null; t = t.parent)
 				chain.Add(t.gameObject);
 			Engine.Send(chain, method, value, options);
 		}
-
 
 		public void BroadcastMessage(string method, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) {
 			Engine.Send(Engine.Subtree(this), method, value, options);
