@@ -34,6 +34,7 @@ public class Fade : MonoBehaviour {
 	void half(){
 			
 			halpha=new Color(0,0,0,0);
+		CancelInvoke("IN");
 		InvokeRepeating("Half",0,0.02f);
 		collider2D.enabled=true;
 		
@@ -47,6 +48,7 @@ public class Fade : MonoBehaviour {
 		
 		// Keeps the current alpha, so the fade back starts from black at its present opacity.
 		halpha=new Color(0,0,0, halpha.a );
+		CancelInvoke("Half");
 		InvokeRepeating("IN",0,0.02f);
 		
 		collider2D.enabled=false;

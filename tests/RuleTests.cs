@@ -130,9 +130,10 @@ public class RuleTests {
 
 	[Fact]
 	public void EscapeInALevelClosesWhatIsOpenBeforeLeaving() {
-		var g = InLevel().Do("tap pause", "key escape", "wait 0.1");
+		var g = InLevel().Do("tap pause", "wait 0.5", "key escape", "wait 1.5");
 		Assert.Equal("1", g.Scene);
 		Assert.Equal(1, Time.timeScale);
+		Assert.Equal(0, g["Fade"].GetComponent<SpriteRenderer>().color.a, 3);
 		Assert.NotNull(g["pause"]);
 		g.Do("tap guide", "key escape", "wait 0.1");
 		Assert.False(g["guide"].GetComponent<Animation>().isPlaying);
