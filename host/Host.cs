@@ -127,6 +127,9 @@ public class Host {
 		var sr = r as SpriteRenderer;
 		if (r != null)
 			s += " renderer=" + (r.enabled ? "on" : "off") + (sr != null ? string.Format(" sprite={0} alpha={1:0.00}", sr.sprite == null ? "-" : sr.sprite.name, sr.color.a) : "");
+		var ex = g.GetComponent<exSprite>();
+		if (ex != null)
+			s += string.Format(" alpha={0:0.00}", ex.color.a);
 		var c = g.GetComponent<Collider2D>();
 		if (c != null)
 			s += " collider=" + (c.enabled ? "on" : "off");

@@ -259,7 +259,7 @@ static class Scenes {
 		foreach (var language in new[] { "Persian", "English", "Arabic" }) {
 			var lines = Obj(language, text.transform, 0, 0);
 			for (int i = 0; i < 3; i++)
-				Script<exSprite>(Sprite(language + i, lines.transform, 0, -i));
+				Script<exSprite>(Obj(language + i, lines.transform, 0, -i));
 		}
 		var down = Obj("Down", Obj("Buttons", bg.transform, 0, 0).transform, 0, 0);
 		Button("storyButton", down.transform, 6, -3.5f, -1);
@@ -306,7 +306,7 @@ static class Scenes {
 		var move = Script<LetToMove>(ball);
 		move.minX = move.minY = -1.5f;
 		move.maxX = move.maxY = 1.5f;
-		var walker = Sprite("character", null, -6, 2.5f);
+		var walker = Sprite("character", null, -4, 2.5f);
 		Obj("choob", Obj("sprite", Obj("Object", walker.transform, 0, 0).transform, 0, 0).transform, 0, 0);
 		var sc = Script<SpriteComponent>(walker);
 		sc.enable = true;

@@ -1,4 +1,5 @@
 // One test a job of the scenes' list, each from the host's start.
+using System;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -130,8 +131,11 @@ public class JobTests {
 		g.Do("wait 1.5");
 		Assert.True(g.Audio("StoryBackGround").isPlaying);
 		Assert.True(g.Position("Boarder/story").y > storyY);
-		g.Do("tap storyButton");
+		g.Do("tap storyButton", "wait 1.5", "show English0");
 		Assert.Equal(0, PlayerPrefs.GetInt("StoryStatus"));
+		Assert.EndsWith("alpha=1.00 scripts=exSprite", g.lines.Last());
+		g.Do("tap storyButton", "wait 1", "tap storyButton", "wait 1.5", "show English0");
+		Assert.EndsWith("alpha=0.00 scripts=exSprite", g.lines.Last());
 		Assert.NotNull(g["Dots/dotHalf(Clone)"]);
 		g.Do("tap nextLevel", "wait 1.6");
 		Assert.Equal("2", g.Scene);
@@ -196,6 +200,13 @@ public class JobTests {
 		float storyY = g.Position("Boarder/story").y;
 		g.Do("drag Boarder 0 30");
 		Assert.Equal(storyY + 30 * 10f / 480, g.Position("Boarder/story").y, 1);
+		Func<Func<float, bool>, bool> walksUntil = reached => {
+			while (g.Scene == "1" && !reached(g.Position("character/Object").x))
+				g.Do("wait 0.1");
+			return g.Scene == "1";
+		};
+		Assert.True(walksUntil(x => x < -5.5f));
+		Assert.True(walksUntil(x => x > -2.5f));
 	}
 
 	[Fact]
