@@ -130,6 +130,9 @@ public class Host {
 		var ex = g.GetComponent<exSprite>();
 		if (ex != null)
 			s += string.Format(" alpha={0:0.00}", ex.color.a);
+		var test = g.GetComponent<Test>();
+		if (test != null)
+			s += " scroll=" + test.scrollPosition;
 		var c = g.GetComponent<Collider2D>();
 		if (c != null)
 			s += " collider=" + (c.enabled ? "on" : "off");

@@ -332,6 +332,13 @@ public class JobTests {
 		Assert.Equal(5, g["World"].transform.eulerAngles.y, 3);
 		g.Do("tilt 0 0", "drag 400 240 40 20");
 		Assert.NotEqual(0, g["Main Camera"].transform.eulerAngles.y);
+		var test = g["Main Camera"].GetComponent<Test>();
+		g.Do("drag 260 367 100 0");
+		Assert.Equal(800 / 3f, test.scrollPosition.x, 2);
+		g.Do("drag 300 420 -200 0", "drag 260 367 300 0");
+		Assert.Equal(500, test.scrollPosition.x, 2);
+		g.Do("drag 400 240 -100 -205", "wait 1");
+		Assert.False(Microphone.IsRecording("myMic"));
 		g.Do("tap 300 35", "wait 1", "tap 410 35");
 		Assert.Equal("myMic", g.Audio("Main Camera").clip.name);
 		Assert.True(g.Audio("Main Camera").isPlaying);

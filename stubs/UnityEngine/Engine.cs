@@ -40,6 +40,9 @@ namespace UnityEngine {
 		}
 
 		public static void SetInput(Vector3 pointer, bool down, bool held, bool up, string key) {
+			Input.moved = pointer - Input.mousePosition;
+			if (down)
+				Input.pressedAt = pointer;
 			Input.mousePosition = pointer;
 			Input.down = down;
 			Input.held = held;

@@ -9,6 +9,8 @@ namespace UnityEngine {
 	public static class Input {
 
 		internal static bool down, held, up;
+		// Where the last press began, and how far the pointer moved since the frame before.
+		internal static Vector3 pressedAt, moved;
 		internal static HashSet<string> keys = new HashSet<string>();
 
 		public static Vector3 mousePosition { get; internal set; }
@@ -71,12 +73,21 @@ namespace UnityEngine {
 
 		public static GUISkin skin;
 
-		public static bool Button(Rect position, string text) {
-			float px = Input.mousePosition.x, py = Screen.height - Input.mousePosition.y;
-			return Input.up && position.Holds(px - offset.x, py - offset.y) && (clip == null || clip.Value.Holds(px, py));
+		static bool Holds(Rect position, Vector3 pointer) {
+			float px = pointer.x, py = Screen.height - pointer.y;
+			return position.Holds(px - offset.x, py - offset.y) && (clip == null || clip.Value.Holds(px, py));
 		}
 
+		// True on release inside the button, when the press began inside it too.
+		public static bool Button(Rect position, string text) {
+			return Input.up && Holds(position, Input.mousePosition) && Holds(position, Input.pressedAt);
+		}
+
+		// A drag held from a press on the horizontal scrollbar (the view's bottom 15 px, shown when the content is wider) scrolls the content.
 		public static Vector2 BeginScrollView(Rect position, Vector2 scrollPosition, Rect viewRect) {
+			var bar = new Rect(position.x, position.y + position.height - 15, position.width, 15);
+			if (Input.held && !Input.down && viewRect.width > position.width && Holds(bar, Input.pressedAt))
+				scrollPosition.x = Math.Min(Math.Max(scrollPosition.x + Input.moved.x * viewRect.width / position.width, 0), viewRect.width - position.width);
 			offset = new Vector2(position.x - scrollPosition.x, position.y - scrollPosition.y);
 			clip = position;
 			return scrollPosition;
