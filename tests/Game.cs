@@ -10,13 +10,12 @@ using Xunit;
 public class Game : IDisposable {
 
 	public readonly List<string> lines = new List<string>();
-	public readonly string folder;
+	public string folder { get { return "/sdcard/" + PlayerPrefs.GetString("VoiceFolderName"); } }
 	readonly Host host;
 
 	// From the start, with a voice folder of the test's own; home: pick English and go on to Home.
 	public Game(bool home = true) {
 		string voice = "Tests" + Guid.NewGuid().ToString("N").Substring(0, 8);
-		folder = "/sdcard/Mashahir_Iran_" + voice;
 		host = new Host(lines.Add, voice);
 		if (home)
 			Do("wait 2.1", "tap english", "tap logo", "wait 1");
@@ -36,7 +35,7 @@ public class Game : IDisposable {
 	public Vector3 Position(string name) { return this[name].transform.position; }
 
 	public void Dispose() {
-		if (Directory.Exists(folder))
+		if (PlayerPrefs.GetString("VoiceFolderName") != "" && Directory.Exists(folder))
 			Directory.Delete(folder, true);
 	}
 }
