@@ -53,7 +53,7 @@ public class BookAnimation : MonoBehaviour
 		}
 		else
 		{
-			for( int i=1; i<5 ; i++ )
+			for( int i=1; i<=taghchePos.Length ; i++ )
 			{
 				if( transform.name.Contains(i.ToString()) )
 				{

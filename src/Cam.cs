@@ -15,7 +15,7 @@ public class Cam : MonoBehaviour
 
 	void Start () 
 	{
-		transform.position = hposition;
+		hposition = transform.position;
 	}
 	
 	void Update () 
@@ -46,7 +46,8 @@ public class Cam : MonoBehaviour
 			{
 				heuler.x = -limit.x +360;
 			}
-			else if( heuler.y > limit.y && heuler.y < 180 )
+			
+			if( heuler.y > limit.y && heuler.y < 180 )
 			{
 				heuler.y = limit.y;
 			}
@@ -65,14 +66,14 @@ public class Cam : MonoBehaviour
 	{
 		if( GUI.Button( new Rect(Screen.width/2-150, Screen.height-50,100,30), "Rec" ) )
 		{
-			x = Microphone.Start("myMic", false, 100,14400);
+			x = Microphone.Start(null, false, 100,14400);
 		}
 		
 		if( GUI.Button( new Rect(Screen.width/2-40, Screen.height-50,100,30), "Play" ) )
 		{
-			if( Microphone.IsRecording("myMic") )
+			if( Microphone.IsRecording(null) )
 			{
-				Microphone.End("myMic");
+				Microphone.End(null);
 			}
 			
 			audio.clip = x;

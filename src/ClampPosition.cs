@@ -146,11 +146,11 @@ public class ClampPosition : MonoBehaviour
 	{
 		if( !Input.GetMouseButton(0) )
 		{
-			target.localPosition = Vector3.Lerp( target.localPosition, Vector3.zero, 0.2f);
+			target.localPosition = Vector3.Lerp( target.localPosition, onMouseDownPos, 0.2f);
 			
-			if( onMouseDownPos.x >= Mathf.Abs(target.localPosition.x)+0.1f )
+			if( Mathf.Abs(onMouseDownPos.x - target.localPosition.x) < 0.1f )
 			{
-				if( onMouseDownPos.y >= Mathf.Abs(target.localPosition.y)+0.1f )
+				if( Mathf.Abs(onMouseDownPos.y - target.localPosition.y) < 0.1f )
 				{
 					 target.localPosition = onMouseDownPos ;
 				}

@@ -193,7 +193,7 @@ public class Click : MonoBehaviour {
 				secondHitTag = hit.transform.tag;
 
 				// Check if hit the same object
-				if (firstHitName != secondHitName &&
+				if (firstHitName != secondHitName ||
 				    firstHitTag != secondHitTag)
 
 					return;
@@ -512,7 +512,8 @@ public class Click : MonoBehaviour {
 
             BroadcastMessage("In");
             popUp[iPopUp].gameObject.SetActiveRecursively(false);
-            Directory.Delete("/sdcard/" + voiceFolderName, true);
+            if (voiceFolderName != string.Empty && Directory.Exists("/sdcard/" + voiceFolderName))
+                Directory.Delete("/sdcard/" + voiceFolderName, true);
         }
 
 		else if (hit.transform.name == "confirmSetting") {
@@ -741,7 +742,7 @@ public class Click : MonoBehaviour {
 	void EndLevel() {
 
 		foreach (var g in (GameObject[])FindObjectsOfType(typeof(GameObject)))
-			g.BroadcastMessage("OnEndLevel", SendMessageOptions.DontRequireReceiver);
+			g.SendMessage("OnEndLevel", SendMessageOptions.DontRequireReceiver);
 
 	}
 
@@ -749,7 +750,7 @@ public class Click : MonoBehaviour {
 	void StartLevel() {
 
 		foreach (var g in (GameObject[])FindObjectsOfType(typeof(GameObject)))
-			g.BroadcastMessage("OnStartLevel", SendMessageOptions.DontRequireReceiver);
+			g.SendMessage("OnStartLevel", SendMessageOptions.DontRequireReceiver);
 
 	}
 	
@@ -806,7 +807,7 @@ public class Click : MonoBehaviour {
 		Time.timeScale = 0.00001f;
 
 		foreach (var g in (GameObject[])FindObjectsOfType(typeof(GameObject)))
-			g.BroadcastMessage ("OnPause", SendMessageOptions.DontRequireReceiver);
+			g.SendMessage ("OnPause", SendMessageOptions.DontRequireReceiver);
 
 	}
 
@@ -816,7 +817,7 @@ public class Click : MonoBehaviour {
 			transform.FindChild("DisableButtons").collider2D.enabled = false;
 
 		foreach (var g in (GameObject[])FindObjectsOfType(typeof(GameObject)))
-			g.BroadcastMessage ("OnResume", SendMessageOptions.DontRequireReceiver);
+			g.SendMessage ("OnResume", SendMessageOptions.DontRequireReceiver);
 
 		BroadcastMessage ("In");
 		Time.timeScale = 1;
@@ -841,7 +842,7 @@ public class Click : MonoBehaviour {
 
 		// Send message to the texts to change the language
 		foreach(var g in (GameObject[])FindObjectsOfType(typeof(GameObject)))
-			g.BroadcastMessage("SelectLanguage", language, SendMessageOptions.DontRequireReceiver);
+			g.SendMessage("SelectLanguage", language, SendMessageOptions.DontRequireReceiver);
 
 	}
 }

@@ -165,14 +165,14 @@ public class SpriteComponent : MonoBehaviour
             speed = dist / moveSec[ tMove ];
             float TD = Vector3.Distance( target[tMove], obj.position );
             lerpSpeed = ( speed / TD * 3 ) + 1;
+            myPosition = target[tMove];
             GetAngle();
         }
         else 
         {
             myPosition = target[tMove];
             obj.localPosition = myPosition;
-            tMove++;
-            Invoke( "MovePosition", moveDelay[ tMove ] );
+            NextPosition();
         }
     }
 

@@ -162,6 +162,7 @@ public class Story : MonoBehaviour
     {
         www = new WWW( "file:///sdcard/" + voiceFolderName + "/Level" + levelIndex + "Sound" + soundIndex + ".wav" );
         yield return www;
+        if( !string.IsNullOrEmpty( www.error ) ){ audio.Stop(); yield break; }
         audio.clip = www.audioClip;
         audio.Play();
     }

@@ -47,7 +47,8 @@ public class JobTests {
 
 	[Fact]
 	public void MenusOpenAndGoBackWithTransitionsAndClouds() {
-		var g = new Game();
+		var g = new Game().Do("drag levelMenu 115 0", "wait 1");
+		Assert.Equal("Home", g.Scene);
 		var clouds = g["Clouds"];
 		g.Do("tap about");
 		Assert.True(g["AnimationDown"].GetComponent<Animation>().isPlaying);
@@ -245,6 +246,8 @@ public class JobTests {
 		Assert.False(g.Shown("languages/english/check"));
 		g.Do("tap disablePopUp");
 		Assert.False(g["languages"].activeSelf);
+		g.Do("tap delete", "tap deleteAll");
+		Assert.DoesNotContain(g.lines, l => l.StartsWith("error"));
 		Directory.CreateDirectory(g.folder);
 		File.WriteAllText(g.folder + "/Level1Sound1.wav", "");
 		g.Do("tap delete", "tap deleteAll");
@@ -332,15 +335,17 @@ public class JobTests {
 		Assert.Equal(5, g["World"].transform.eulerAngles.y, 3);
 		g.Do("tilt 0 0", "drag 400 240 40 20");
 		Assert.NotEqual(0, g["Main Camera"].transform.eulerAngles.y);
+		g.Do("drag 400 240 400 200");
+		Assert.Equal(new Vector3(30, 60, 0), g["Main Camera"].transform.eulerAngles);
 		var test = g["Main Camera"].GetComponent<Test>();
 		g.Do("drag 260 367 100 0");
 		Assert.Equal(800 / 3f, test.scrollPosition.x, 2);
 		g.Do("drag 300 420 -200 0", "drag 260 367 300 0");
 		Assert.Equal(500, test.scrollPosition.x, 2);
 		g.Do("drag 400 240 -100 -205", "wait 1");
-		Assert.False(Microphone.IsRecording("myMic"));
+		Assert.False(Microphone.IsRecording(null));
 		g.Do("tap 300 35", "wait 1", "tap 410 35");
-		Assert.Equal("myMic", g.Audio("Main Camera").clip.name);
+		Assert.Equal(100, g.Audio("Main Camera").clip.length);
 		Assert.True(g.Audio("Main Camera").isPlaying);
 	}
 }

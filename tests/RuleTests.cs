@@ -47,12 +47,16 @@ public class RuleTests {
 	}
 
 	[Fact]
-	public void NarrationEndInARecordedVoiceGlowsNextInsteadOfMovingOn() {
-		var g = InLevel().Do("tap changeSound", "wait 1.6");
+	public void NarrationEndInARecordedVoiceGlowsNextInsteadOfMovingOnAndAMissingVoiceIsSilent() {
+		using var g = new Game().Do("tap sounds", "wait 1.5", "tap Levels/1", "tap startRec", "wait 1", "tap stopRec",
+			"key escape", "wait 1", "tap levelMenu", "wait 1", "tap Levels/1", "wait 2", "tap changeSound", "wait 2.6");
 		Assert.True(g.Shown("nextLevel/glow"));
 		Assert.True(g["nextLevel"].GetComponent<Animation>().isPlaying);
 		g.Do("wait 2");
 		Assert.Equal("1", g.Scene);
+		g.Do("tap changeSound", "wait 1.6");
+		Assert.False(g.Shown("nextLevel/glow"));
+		Assert.False(g.Audio("StoryBackGround").isPlaying);
 	}
 
 	[Fact]

@@ -210,7 +210,7 @@ namespace UnityEngine {
 		}
 	}
 
-	// A device stand-in: the microphone hears a steady 440 Hz tone.
+	// A device stand-in: the one microphone, the default (a null or empty name), hears a steady 440 Hz tone.
 	public static class Microphone {
 
 		class Device { public AudioClip clip; public double start; public bool loop; public int written; }
@@ -218,6 +218,10 @@ namespace UnityEngine {
 		static Dictionary<string, Device> devices = new Dictionary<string, Device>();
 
 		public static AudioClip Start(string deviceName, bool loop, int lengthSec, int frequency) {
+			if (!string.IsNullOrEmpty(deviceName)) {
+				Engine.Out("error Starting microphone failed. Device '" + deviceName + "' not found");
+				return null;
+			}
 			var d = new Device { clip = AudioClip.Create(deviceName ?? "Microphone", lengthSec * frequency, 1, frequency, false, false), start = Engine.realTime, loop = loop };
 			devices[deviceName ?? ""] = d;
 			return d.clip;

@@ -83,6 +83,8 @@ namespace UnityEngine {
 			Engine.Send(new[] { this }, method, value, options);
 		}
 
+		public void SendMessage(string method, SendMessageOptions options) { SendMessage(method, null, options); }
+
 		public void SendMessageUpwards(string method, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) {
 			var chain = new List<GameObject>();
 			for (var t = transform; t != null; t = t.parent)

@@ -103,12 +103,15 @@ namespace UnityEngine {
 
 		byte[] bytes;
 		string url;
+		public string error;
 
 		public WWW(string url) {
 			this.url = url;
 			string path = url.StartsWith("file://") ? url.Substring(7) : null;
 			if (path != null && File.Exists(path))
 				bytes = File.ReadAllBytes(path);
+			else
+				error = "Couldn't open file " + path;
 		}
 
 		// A 16-bit PCM WAV; an empty clip when there is none.
