@@ -127,12 +127,13 @@ public class Click : MonoBehaviour {
 		
 					targetSprite = hit.transform;
 					letToMoveScript = targetSprite.GetComponent<LetToMove> ();
+					CancelInvoke ("NullTheTarget");
+					CancelInvoke ("NullTheTarget1");
+					hitTransformParent = targetSprite.parent;
 
 					if (targetSprite.name == "sprite") {
            
-						CancelInvoke ("NullTheTarget");
 						Invoke ("NullTheTarget", 2.0f);
-                        hitTransformParent = targetSprite.parent;
                         targetSprite.parent = null;
 						targetSprite.SendMessage ("ChangeValue");
 

@@ -208,6 +208,8 @@ public class JobTests {
 		};
 		Assert.True(walksUntil(x => x < -5.5f));
 		Assert.True(walksUntil(x => x > -2.5f));
+		g.Do("drag character/Object/sprite 20 0", "wait 0.8", "drag ball 20 20", "wait 1");
+		Assert.Null(g["ball"].transform.parent);
 	}
 
 	[Fact]
