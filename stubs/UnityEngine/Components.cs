@@ -222,7 +222,7 @@ namespace UnityEngine {
 				Engine.Out("error Starting microphone failed. Device '" + deviceName + "' not found");
 				return null;
 			}
-			var d = new Device { clip = AudioClip.Create(deviceName ?? "Microphone", lengthSec * frequency, 1, frequency, false, false), start = Engine.realTime, loop = loop };
+			var d = new Device { clip = AudioClip.Create("Microphone", lengthSec * frequency, 1, frequency, false, false), start = Engine.realTime, loop = loop };
 			devices[deviceName ?? ""] = d;
 			return d.clip;
 		}
