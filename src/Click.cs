@@ -66,7 +66,7 @@ public class Click : MonoBehaviour {
 
 		int levelNumber;
 		isNumberLevel = int.TryParse(Application.loadedLevelName, out levelNumber);
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		animDown = transform.Find("/AnimationDown");
 		animUp = transform.Find("/AnimationUp");
 

@@ -189,7 +189,7 @@ public class SpriteComponent : MonoBehaviour
 
         if( targetAngle.x < 0 ){ Direction *= -1; }
 
-        float angle = Mathf.Atan2( Direction.y, Direction.x ) * 57.29578f;
+        float angle = Mathf.Atan2( Direction.y, Direction.x ) * Mathf.Rad2Deg;
         obj.eulerAngles = new Vector3( 0, 0, angle );
         sprite.eulerAngles = Vector3.zero;
     }

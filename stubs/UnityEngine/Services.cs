@@ -37,6 +37,11 @@ namespace UnityEngine {
 		public static int sleepTimeout;
 	}
 
+	public static class SleepTimeout {
+
+		public const int NeverSleep = -1;
+	}
+
 	public static class Application {
 
 		public static string loadedLevelName { get; internal set; }
