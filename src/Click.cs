@@ -759,9 +759,9 @@ public class Click : MonoBehaviour {
 
 		Time.timeScale = 1f;
 
-		var value2 = PlayerPrefs.GetInt ("LevelCount");
+		var levelCount = PlayerPrefs.GetInt ("LevelCount");
 
-		if (Application.loadedLevel < value2)
+		if (Application.loadedLevel < levelCount)
 			NextScene ((Application.loadedLevel + 1).ToString(), 1.5f);
 
     }

@@ -11,7 +11,7 @@ public class HideMenu : MonoBehaviour {
 	
 	void Update () {
 		if(Input.GetMouseButtonDown(0)&&toggle==true){
-			i++;
+			tapCount++;
 		}
 	}
 
@@ -31,7 +31,7 @@ public class HideMenu : MonoBehaviour {
 			Invoke("CheckForTappingCount",4);
 			// Resetting to 1 means any tap counted in Update pushes the count past 1 and delays
 			// the auto-close.
-			i=1;
+			tapCount=1;
 			transform.tag="Untagged";
 		}else{
 			CancelInvoke("CheckForTappingCount");
@@ -47,16 +47,16 @@ public class HideMenu : MonoBehaviour {
 	}
 	
 	
-	int i;
+	int tapCount;
 	Transform[] c=new Transform[3];
 	void CheckForTappingCount(){
-		if(i==1){
+		if(tapCount==1){
 			// Set true so Enable flips it to false and plays the close animation.
 			toggle=true;
 			Enable();
 		}else{
 			Invoke("CheckForTappingCount",6);
-			i=1;
+			tapCount=1;
 		}
 	}
 }

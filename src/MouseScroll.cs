@@ -8,7 +8,7 @@ using UnityEngine;
 public class MouseScroll : MonoBehaviour {
 	Vector2 first;
 	Vector2 second;
-	Vector3 firsPos;
+	Vector3 firstPos;
 	
 	RaycastHit2D hit;
 	
@@ -26,7 +26,7 @@ public class MouseScroll : MonoBehaviour {
 
 		Vector3 secondPos=(Vector3) first;
 		
-		secondPos=firsPos;
+		secondPos=firstPos;
 		secondPos.x-=deltaHitPos.x;
 		secondPos.y-=deltaHitPos.y;
 		
@@ -66,7 +66,7 @@ public class MouseScroll : MonoBehaviour {
 				Vector3 first3=(Vector3)hit.point;
 				target.SendMessage("GetFirstPos",first3);
 				
-				firsPos=target.position;
+				firstPos=target.position;
 				first=(Vector2)Camera.main.ScreenToWorldPoint(Input.mousePosition);
 	}
 }

@@ -18,7 +18,7 @@ public class Music : MonoBehaviour {
 	public float maxSoundMenuMusic;
 	public float maxSoundSceneMusic;
 	
-	bool scenceMode;
+	bool sceneMode;
 	bool onChangeMusic;
 	float  pauseVolume=1;
 	
@@ -47,7 +47,7 @@ public class Music : MonoBehaviour {
 	
 		CheckLevel();
 		
-		if(scenceMode){
+		if(sceneMode){
 		maxSound=maxSoundSceneMusic;
 		
 		}else{
@@ -60,20 +60,20 @@ public class Music : MonoBehaviour {
 	int i=0;
 	string str=Application.loadedLevelName;
 	
-	bool isintparsed = int.TryParse(str,out i);
+	bool isNumberLevel = int.TryParse(str,out i);
 	
-		if(isintparsed != scenceMode)
+		if(isNumberLevel != sceneMode)
 			VolumeDown();
 
 
 		if(str=="SoundManage" ){
 		if(vol>0.99f){
-			scenceMode=!scenceMode;
+			sceneMode=!sceneMode;
 
 			VolumeDown();
 			}
 		} else {
-				if( !isintparsed){
+				if( !isNumberLevel){
 
 				if(vol<0.01f)
 					VolumeUp();
@@ -93,10 +93,10 @@ public class Music : MonoBehaviour {
 			onChangeMusic=false;
 			
 			// The mode flips only after silence, so the new clip always matches the new mode.
-			scenceMode=! scenceMode;
+			sceneMode=! sceneMode;
 			
 			audio.Stop();
-			if(scenceMode){
+			if(sceneMode){
 				audio.clip=SceneMusic;
 			}else {
 				audio.clip=MenuMusic;

@@ -8,9 +8,9 @@ public class SoundVolume : MonoBehaviour
     {
         float x = PlayerPrefs.GetFloat( targetVolume, 0.5f ) * 5;
         x -= 2.5f;
-        Vector3 newX = transform.localPosition;
-        newX.x = x;
-        transform.localPosition = newX;
+        Vector3 newPosition = transform.localPosition;
+        newPosition.x = x;
+        transform.localPosition = newPosition;
 
         InvokeRepeating( "GetPosition", 1, 0.5f );
     }

@@ -163,8 +163,8 @@ public class SpriteComponent : MonoBehaviour
         if( moveSec[ tMove ] > 0 )
         {
             speed = dist / moveSec[ tMove ];
-            float TD = Vector3.Distance( target[tMove], obj.position );
-            lerpSpeed = ( speed / TD * 3 ) + 1;
+            float targetDistance = Vector3.Distance( target[tMove], obj.position );
+            lerpSpeed = ( speed / targetDistance * 3 ) + 1;
             myPosition = target[tMove];
             GetAngle();
         }

@@ -22,7 +22,7 @@ public class Story : MonoBehaviour
     string voiceFolderName;
     bool firstTimeHitButton;
     Vector3 firstStoryPosition;
-    AudioClip orginalSound;
+    AudioClip originalSound;
     int levelCount;
 
     void Awake ()
@@ -35,7 +35,7 @@ public class Story : MonoBehaviour
     {
         levelCount = PlayerPrefs.GetInt( "LevelCount" );
         voiceFolderName = PlayerPrefs.GetString( "VoiceFolderName" );
-        orginalSound = audio.clip;
+        originalSound = audio.clip;
         boarder = transform.FindChild( "Boarder" );
         story = transform.FindChild( "Boarder/story" );
         text = story.FindChild( "text" );
@@ -145,7 +145,7 @@ public class Story : MonoBehaviour
         audio.volume = PlayerPrefs.GetFloat( "StoryVolume", 0.5f ); 
         if( soundIndex == "0" )
         {
-            audio.clip = orginalSound;
+            audio.clip = originalSound;
             audio.Play();
         }
         else if( soundIndex != "3" )
