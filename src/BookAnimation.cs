@@ -93,8 +93,8 @@ public class BookAnimation : MonoBehaviour
 		}
 		else
 		{
-			Invoke("Animation2", Time.timeScale*1);
-			Invoke("ScaleAnimation2", Time.timeScale*1);
+			Invoke("Animation2", Time.timeScale);
+			Invoke("ScaleAnimation2", Time.timeScale);
 		}
 	}
 	

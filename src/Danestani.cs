@@ -87,7 +87,7 @@ public class Danestani : MonoBehaviour {
 		else
 			SendMessageUpwards ("EnableResume");
 
-		Invoke ("HideToolTips", Time.timeScale * 3 / 1);
+		Invoke ("HideToolTips", Time.timeScale * 3);
 
 	}
 

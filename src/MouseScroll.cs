@@ -20,15 +20,9 @@ public class MouseScroll : MonoBehaviour {
 	 void Update () {
 		if(Input.GetMouseButton(0)){
 	
-		second =(Vector2)Camera.main.ScreenToWorldPoint(Input.mousePosition);
+		second =Camera.main.ScreenToWorldPoint(Input.mousePosition);
 		// The delta is first minus second, so dragging right by 2 units gives -2 on x.
-		deltaHitPos=(Vector3)(first-second);
-
-		Vector3 secondPos=(Vector3) first;
-		
-		secondPos=firstPos;
-		secondPos.x-=deltaHitPos.x;
-		secondPos.y-=deltaHitPos.y;
+		deltaHitPos=first-second;
 		
 			
 			if( target){
@@ -63,10 +57,9 @@ public class MouseScroll : MonoBehaviour {
 				if(target.tag=="storyText"){
 				target.SendMessage("UpdateLimit");
 				}
-				Vector3 first3=(Vector3)hit.point;
-				target.SendMessage("GetFirstPos",first3);
+				target.SendMessage("GetFirstPos",(Vector3)hit.point);
 				
 				firstPos=target.position;
-				first=(Vector2)Camera.main.ScreenToWorldPoint(Input.mousePosition);
+				first=Camera.main.ScreenToWorldPoint(Input.mousePosition);
 	}
 }

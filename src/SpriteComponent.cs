@@ -133,7 +133,7 @@ public class SpriteComponent : MonoBehaviour
         if( !enable ){ return; }
         onInvoke = false;
         speed = 0;
-        transform.GetComponent<SpriteComponent>().tag = "moving";
+        transform.tag = "moving";
         obj.eulerAngles = Vector3.zero;
         sprite.eulerAngles = Vector3.zero;
 
