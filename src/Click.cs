@@ -41,7 +41,7 @@ public class Click : MonoBehaviour {
 
 	private Vector3 deltaPos;
 	private Vector2 delta;
-	private Vector3 posi, targetFirtPosition, thumbFirstPosition, firstHitPosition;
+	private Vector3 posi, targetFirstPosition, thumbFirstPosition, firstHitPosition;
 
 	private Transform targetSprite, btn;
 	private Transform animDown, animUp;
@@ -205,7 +205,7 @@ public class Click : MonoBehaviour {
 
 				SceneButtons ();
 
-				LevelMenuButons ();
+				LevelMenuButtons ();
 
 				SettingButtons ();
 
@@ -447,7 +447,7 @@ public class Click : MonoBehaviour {
 
 	}
 
-	void LevelMenuButons() {
+	void LevelMenuButtons() {
 
 		// the delete button
 		if (hit.transform.name == "clear")
