@@ -8,7 +8,6 @@ using UnityEngine;
 public class MouseScroll : MonoBehaviour {
 	Vector2 first;
 	Vector2 second;
-	Vector3 firstPos;
 	
 	RaycastHit2D hit;
 	
@@ -59,7 +58,6 @@ public class MouseScroll : MonoBehaviour {
 				}
 				target.SendMessage("GetFirstPos",(Vector3)hit.point);
 				
-				firstPos=target.position;
 				first=Camera.main.ScreenToWorldPoint(Input.mousePosition);
 	}
 }

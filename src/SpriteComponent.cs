@@ -160,17 +160,16 @@ public class SpriteComponent : MonoBehaviour
             sprite.localScale = newScale;
         }
         float dist = Mathf.Abs( Vector2.Distance( myPosition, target[tMove] ) );
+        myPosition = target[tMove];
         if( moveSec[ tMove ] > 0 )
         {
             speed = dist / moveSec[ tMove ];
             float targetDistance = Vector3.Distance( target[tMove], obj.position );
             lerpSpeed = ( speed / targetDistance * 3 ) + 1;
-            myPosition = target[tMove];
             GetAngle();
         }
         else 
         {
-            myPosition = target[tMove];
             obj.localPosition = myPosition;
             NextPosition();
         }
